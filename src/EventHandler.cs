@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using Microsoft.SharePoint;
-using NorveNor.Utilities.SharePoint;
 
 namespace NorveNor.SharePoint.Applications
 {
