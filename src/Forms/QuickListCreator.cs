@@ -125,7 +125,7 @@ namespace NorveNor.SharePoint.Applications.Forms
 
             try
             {
-                using (SPSite site = new SPSite(sitePath.Text))
+                using (SPSite site = new SPSite(startPath.Text))
                 {
 
                     using (SPWeb web = site.OpenWeb())
@@ -233,6 +233,7 @@ namespace NorveNor.SharePoint.Applications.Forms
         private void SetStatus(string message)
         {
             this.toolStripStatusLabel1.Text = message;
+            this.logText.AppendText(message + Environment.NewLine);
             // Handlers run on the UI thread, so this repaints the status before the long
             // SharePoint calls continue.
             this.Refresh();
