@@ -220,8 +220,8 @@ namespace NorveNor.SharePoint.Applications.Forms
                     // The file is created before SharePoint is contacted, so it can exist even
                     // when the export fails. That is why the finally block checks both that it
                     // exists and that it has a length. Errors from creating the file land in the
-                    // outer catch.
-                    XmlWriter xmlWriter = XmlWriter.Create(saveFileDialog1.FileName);
+                    // outer catch. No byte order mark is written, so a failed export leaves it empty.
+                    XmlWriter xmlWriter = XmlWriter.Create(saveFileDialog1.FileName, new XmlWriterSettings { Encoding = new System.Text.UTF8Encoding(false) });
                     
                     
                     try

@@ -100,7 +100,13 @@ namespace NorveNor.SharePoint.Applications.Tests
                 ui = new Control();
                 ui.CreateControl();
                 System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
-                timer.Tick += delegate { _current.AnswerDialogs(); };
+                timer.Tick += delegate
+                {
+                    if (_current != null)
+                    {
+                        _current.AnswerDialogs();
+                    }
+                };
                 timer.Start();
                 ready.Set();
                 Application.Run();
