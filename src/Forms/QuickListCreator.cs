@@ -111,6 +111,8 @@ namespace NorveNor.SharePoint.Applications.Forms
         private void QuickListCreator_Load(object sender, EventArgs e)
         {
             this.sitePath.Text = ConfigurationHelper.RecentSite;
+            // The mirror misses a recent site equal to the designer default, so it is set here too.
+            this.startPath.Text = this.sitePath.Text;
         }
 
         /// <summary>

@@ -29,8 +29,10 @@ namespace NorveNor.SharePoint.Applications.Tests
         [Fact]
         public void LoadTemplatesListsTheSiteTemplatesAndEnablesTheSettings()
         {
+            ConfigurationHelper.RecentSite = "http://localhost";
             Run<QuickListCreator>(form =>
             {
+                Assert.Equal("http://localhost", Get<TextBox>(form, "startPath").Text);
                 LoadTemplates(form, "http://localhost/sales");
 
                 Assert.Equal(new[] { "Custom List", "Tasks" }, Get<ComboBox>(form, "templateName").Items.Cast<string>());
