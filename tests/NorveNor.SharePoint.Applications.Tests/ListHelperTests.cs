@@ -13,11 +13,6 @@ namespace NorveNor.SharePoint.Applications.Tests
             return new SPSite(url).OpenWeb();
         }
 
-        private XElement List(string web, string title)
-        {
-            return Web(web).Elements("List").Single(l => (string)l.Attribute("Title") == title);
-        }
-
         [Fact]
         public void CreateListAddsAListFromATemplateObjectOrFromAListTypeName()
         {

@@ -21,11 +21,6 @@ namespace NorveNor.SharePoint.Applications.Tests
             Click(form, "createLists");
         }
 
-        private XElement List(string web, string title)
-        {
-            return Web(web).Elements("List").SingleOrDefault(l => (string)l.Attribute("Title") == title);
-        }
-
         [Fact]
         public void LoadTemplatesListsTheSiteTemplatesAndEnablesTheSettings()
         {

@@ -50,6 +50,11 @@ namespace NorveNor.SharePoint.Applications.Tests
             return Farm.Descendants("Web").SingleOrDefault(w => (string)w.Attribute("Url") == url);
         }
 
+        protected XElement List(string web, string title)
+        {
+            return Web(web).Elements("List").SingleOrDefault(l => (string)l.Attribute("Title") == title);
+        }
+
         /// <summary>
         /// Shows a new form of the tool and runs the steps on its thread.
         /// </summary>
