@@ -37,13 +37,16 @@ namespace Microsoft.SharePoint.Administration
         }
 
         /// <summary>
-        /// Writes the farm to its file.
+        /// Writes the farm to a file beside its file, then puts that in place of it in one step,
+        /// so that the farm file is always the last whole save, whatever befalls the saving thread.
         /// </summary>
         public static void Save()
         {
             lock (_lock)
             {
-                _document.Save(_path);
+                string saving = _path + ".saving";
+                _document.Save(saving);
+                File.Replace(saving, _path, null);
             }
         }
 

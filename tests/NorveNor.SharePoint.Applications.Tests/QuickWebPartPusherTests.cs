@@ -20,9 +20,9 @@ namespace NorveNor.SharePoint.Applications.Tests
         }
 
         /// <summary>
-        /// Fills the fields, starts the worker and waits for it to end; returns the log.
+        /// Fills the fields and starts the worker; returns it.
         /// </summary>
-        internal static string Push(QuickWebPartPusher form, string site, string page, string definition)
+        private static Thread Start(QuickWebPartPusher form, string site, string page, string definition)
         {
             Get<TextBox>(form, "sitePath").Text = site;
             Get<TextBox>(form, "sitePage").Text = page;
@@ -31,7 +31,16 @@ namespace NorveNor.SharePoint.Applications.Tests
             Get<ComboBox>(form, "webpartZone").Text = "Left";
             Get<TextBox>(form, "zoneIndex").Text = "0";
             Click(form, "addWebPart");
-            WaitUntil(() => !Get<Thread>(form, "webpartAddingThread").IsAlive);
+            return Get<Thread>(form, "webpartAddingThread");
+        }
+
+        /// <summary>
+        /// Fills the fields, starts the worker and waits for it to end; returns the log.
+        /// </summary>
+        internal static string Push(QuickWebPartPusher form, string site, string page, string definition)
+        {
+            Thread worker = Start(form, site, page, definition);
+            WaitUntil(() => !worker.IsAlive);
             Application.DoEvents();
             return Get<TextBox>(form, "logText").Text;
         }
@@ -118,6 +127,70 @@ namespace NorveNor.SharePoint.Applications.Tests
             });
 
             Assert.StartsWith(": Could not add the web part to http://localhost/default.aspx because of error", Messages.Single());
+        }
+
+        /// <summary>
+        /// Clicks the button on the UI thread while the worker runs and the stand-in saves the farm:
+        /// while the file beside the farm file is there.
+        /// </summary>
+        private void ClickWhileSaving(QuickWebPartPusher form, string button, Thread worker)
+        {
+            bool clicked = false;
+            Assert.True(SpinWait.SpinUntil(() =>
+            {
+                if (File.Exists(FarmFile + ".saving"))
+                {
+                    OnUiThread(() =>
+                    {
+                        if (File.Exists(FarmFile + ".saving") && worker.ThreadState == ThreadState.Running)
+                        {
+                            Click(form, button);
+                            clicked = true;
+                        }
+                    });
+                }
+                return clicked;
+            }, 30000));
+        }
+
+        [Fact]
+        public void PauseAndStopDuringASaveLeaveAWholeFarmFile()
+        {
+            XDocument farm = Farm;
+            for (int i = 0; i < 400; i++)
+            {
+                farm.Root.Element("Site").Element("Web").Add(new XElement("Web", new XAttribute("Url", "http://localhost/site" + i),
+                    new XAttribute("Language", "1033"), new XElement("File", new XAttribute("Name", "default.aspx")),
+                    new XElement("Property", new XAttribute("Name", "notes"), new XAttribute("Value", new string('x', 10000)))));
+            }
+            farm.Save(FarmFile);
+
+            // The test's thread acts while the UI thread runs the form, as a person would.
+            QuickWebPartPusher form = null;
+            Thread worker = null;
+            OnUiThread(() =>
+            {
+                form = new QuickWebPartPusher();
+                form.Show();
+                Get<CheckBox>(form, "includeSubSites").Checked = true;
+                worker = Start(form, "http://localhost", "default.aspx", _definition);
+            });
+            ClickWhileSaving(form, "pauseAdding", worker);
+            Assert.True(SpinWait.SpinUntil(() => worker.ThreadState == ThreadState.Suspended, 30000));
+            string paused = File.ReadAllText(FarmFile);
+            Assert.Equal(405, XDocument.Parse(paused).Descendants("Web").Count());
+            Thread.Sleep(500);
+            Assert.Equal(paused, File.ReadAllText(FarmFile));
+
+            OnUiThread(() => Click(form, "pauseAdding"));
+            Assert.True(SpinWait.SpinUntil(() => File.ReadAllText(FarmFile).Length > paused.Length, 30000));
+            ClickWhileSaving(form, "stopAdding", worker);
+            Assert.True(worker.Join(30000));
+            OnUiThread(form.Dispose);
+
+            Assert.Equal(405, Farm.Descendants("Web").Count());
+            Assert.True(Farm.Descendants("WebPart").Count() > XDocument.Parse(paused).Descendants("WebPart").Count());
+            File.Delete(FarmFile + ".saving");
         }
 
         [Fact]
