@@ -52,6 +52,30 @@ namespace NorveNor.SharePoint.Applications.Tests
                 .Select(w => (string)w.Attribute("Url")).ToArray();
         }
 
+        /// <summary>
+        /// Clicks the button on the UI thread while the worker runs and the stand-in saves the farm:
+        /// while the file beside the farm file is there.
+        /// </summary>
+        private void ClickWhileSaving(QuickWebPartPusher form, string button, Thread worker)
+        {
+            bool clicked = false;
+            Assert.True(SpinWait.SpinUntil(() =>
+            {
+                if (File.Exists(FarmFile + ".saving"))
+                {
+                    OnUiThread(() =>
+                    {
+                        if (File.Exists(FarmFile + ".saving") && worker.ThreadState == ThreadState.Running)
+                        {
+                            Click(form, button);
+                            clicked = true;
+                        }
+                    });
+                }
+                return clicked;
+            }, 30000));
+        }
+
         [Fact]
         public void LoadSiteDefinitionsListsTheSiteTemplates()
         {
@@ -127,30 +151,6 @@ namespace NorveNor.SharePoint.Applications.Tests
             });
 
             Assert.StartsWith(": Could not add the web part to http://localhost/default.aspx because of error", Messages.Single());
-        }
-
-        /// <summary>
-        /// Clicks the button on the UI thread while the worker runs and the stand-in saves the farm:
-        /// while the file beside the farm file is there.
-        /// </summary>
-        private void ClickWhileSaving(QuickWebPartPusher form, string button, Thread worker)
-        {
-            bool clicked = false;
-            Assert.True(SpinWait.SpinUntil(() =>
-            {
-                if (File.Exists(FarmFile + ".saving"))
-                {
-                    OnUiThread(() =>
-                    {
-                        if (File.Exists(FarmFile + ".saving") && worker.ThreadState == ThreadState.Running)
-                        {
-                            Click(form, button);
-                            clicked = true;
-                        }
-                    });
-                }
-                return clicked;
-            }, 30000));
         }
 
         [Fact]
