@@ -106,6 +106,11 @@ namespace NorveNor.SharePoint.Applications.Forms
 
         private void stopAdding_Click(object sender, EventArgs e)
         {
+            // A suspended thread can't be aborted until it runs again.
+            if (this.webpartAddingThread.ThreadState == ThreadState.Suspended)
+            {
+                this.webpartAddingThread.Resume();
+            }
             this.webpartAddingThread.Abort();
         }
 
@@ -140,6 +145,7 @@ namespace NorveNor.SharePoint.Applications.Forms
         #region methods
         private void addWebPart_Click(object sender, EventArgs e)
         {
+            this.addWebPart.Enabled = false;
             //lets start the webpart adding in a new thread
             webpartAddingThread = new System.Threading.Thread(AddWebPartsRecursive);
             webpartAddingThread.Start();
@@ -178,6 +184,11 @@ namespace NorveNor.SharePoint.Applications.Forms
                                     System.Xml.XmlReader xr = NorveNor.SharePoint.Applications.Forms.QuickWebPartPusher.GetWebPartDef(this.webpartDefPath.Text);
 
                                     System.Web.UI.WebControls.WebParts.WebPart newPart = webPartManager.ImportWebPart(xr, out err);
+                                    xr.Close();
+                                    if (newPart == null)
+                                    {
+                                        throw new Exception(err);
+                                    }
 
                                     newPart.ChromeType = (System.Web.UI.WebControls.WebParts.PartChromeType)Enum.Parse(typeof(System.Web.UI.WebControls.WebParts.PartChromeType), this.chromeType.Text);
                                     webPartManager.AddWebPart(newPart, this.webpartZone.Text, int.Parse(this.zoneIndex.Text));
@@ -284,10 +295,13 @@ namespace NorveNor.SharePoint.Applications.Forms
             {
                 MessageBox.Show(e.Message);
             }
-            SetThreadingControlsState(false);
-            SetNotBusy();
-            ReportMessage("Done!");
-            this.logText.Text = this.sbLog.ToString();
+            finally
+            {
+                SetThreadingControlsState(false);
+                SetNotBusy();
+                ReportMessage("Done!");
+                this.Invoke(new MethodInvoker(delegate() { this.logText.Text = this.sbLog.ToString(); }));
+            }
         }
 
         private void CheckAddButtonState()
@@ -310,7 +324,8 @@ namespace NorveNor.SharePoint.Applications.Forms
                                 if ((this.zoneIndex.Text.Length > 0) && int.TryParse(this.zoneIndex.Text, out num))
                                 {
                                     this.zoneIndex.ForeColor = Color.Black;
-                                    this.addWebPart.Enabled = true;
+                                    // Start stays off while a run is under way and until a chrome type is chosen.
+                                    this.addWebPart.Enabled = !this.stopAdding.Enabled && this.chromeType.Items.Contains(this.chromeType.Text);
                                     return;
                                 }
                                 this.zoneIndex.ForeColor = Color.Red;
@@ -455,6 +470,7 @@ namespace NorveNor.SharePoint.Applications.Forms
             {
                 this.stopAdding.Enabled = enabled;
                 this.pauseAdding.Enabled = enabled;
+                this.CheckAddButtonState();
                 if (enabled)
                 {
                     this.stopAdding.Cursor = Cursors.Default;

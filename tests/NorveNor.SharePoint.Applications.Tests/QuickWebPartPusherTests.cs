@@ -154,7 +154,7 @@ namespace NorveNor.SharePoint.Applications.Tests
         }
 
         [Fact]
-        public void PauseAndStopDuringASaveLeaveAWholeFarmFile()
+        public void PauseAndStopDuringASaveLeaveAWholeFarmFileAndStartIsOffWhileAdding()
         {
             XDocument farm = Farm;
             for (int i = 0; i < 400; i++)
@@ -181,12 +181,26 @@ namespace NorveNor.SharePoint.Applications.Tests
             Assert.Equal(405, XDocument.Parse(paused).Descendants("Web").Count());
             Thread.Sleep(500);
             Assert.Equal(paused, File.ReadAllText(FarmFile));
+            OnUiThread(() =>
+            {
+                Click(form, "addWebPart");
+                Assert.Same(worker, Get<Thread>(form, "webpartAddingThread"));
+            });
 
             OnUiThread(() => Click(form, "pauseAdding"));
             Assert.True(SpinWait.SpinUntil(() => File.ReadAllText(FarmFile).Length > paused.Length, 30000));
-            ClickWhileSaving(form, "stopAdding", worker);
+            ClickWhileSaving(form, "pauseAdding", worker);
+            Assert.True(SpinWait.SpinUntil(() => worker.ThreadState == ThreadState.Suspended, 30000));
+            OnUiThread(() => Click(form, "stopAdding"));
             Assert.True(worker.Join(30000));
-            OnUiThread(form.Dispose);
+            OnUiThread(() =>
+            {
+                Application.DoEvents();
+                Assert.False(Get<Button>(form, "stopAdding").Enabled || Get<Button>(form, "pauseAdding").Enabled);
+                Assert.Equal(Cursors.Default, form.Cursor);
+                Assert.True(Get<Button>(form, "addWebPart").Enabled);
+                form.Dispose();
+            });
 
             Assert.Equal(405, Farm.Descendants("Web").Count());
             Assert.True(Farm.Descendants("WebPart").Count() > XDocument.Parse(paused).Descendants("WebPart").Count());
@@ -201,6 +215,7 @@ namespace NorveNor.SharePoint.Applications.Tests
                 Get<TextBox>(form, "sitePath").Text = "http://localhost";
                 Get<TextBox>(form, "sitePage").Text = "default.aspx";
                 Get<ComboBox>(form, "webpartZone").Text = "Left";
+                Get<ComboBox>(form, "chromeType").SelectedItem = "None";
                 Get<TextBox>(form, "webpartDefPath").Text = _definition + ".missing";
                 Assert.False(Get<Button>(form, "addWebPart").Enabled);
 
