@@ -46,7 +46,7 @@ namespace NorveNor.SharePoint.Applications.Forms
             }
 
             DialogResult result = MessageBox.Show(warningMessage, "Are you sure?", MessageBoxButtons.OKCancel);
-            if (result == DialogResult.OK)
+            if (result == DialogResult.OK && siteTreeView.SelectedNode != null)
             {
                 this.Cursor = Cursors.WaitCursor;
                 toolStripProgressBar1.Value = 0;
@@ -82,6 +82,7 @@ namespace NorveNor.SharePoint.Applications.Forms
         private void loadSite_Click(object sender, EventArgs e)
         {
             //reset
+            loadSite.Enabled = false;
             selectedSiteUrl.Text = "";
             deleteOnlySubSites.Checked = false;
             siteTreeView.Nodes.Clear();
@@ -234,7 +235,7 @@ namespace NorveNor.SharePoint.Applications.Forms
                             // deletions, followed by a 6-second deletion, gives (2*3+6)/4 = 3. The
                             // timer starts before the children are deleted, so a parent's time
                             // includes theirs.
-                            siteDeleteAvgTime = (siteDeleteAvgTime * (sitesDeleted - 1) + deleteTimeSpan.Seconds) / sitesDeleted;
+                            siteDeleteAvgTime = (siteDeleteAvgTime * (sitesDeleted - 1) + deleteTimeSpan.TotalSeconds) / sitesDeleted;
                             toolStripStatusLabel2.Text = "Avarage seconds to delete a site:" + siteDeleteAvgTime.ToString();
                         }
                         catch (Exception ex)

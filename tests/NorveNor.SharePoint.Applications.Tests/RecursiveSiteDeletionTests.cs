@@ -38,6 +38,7 @@ namespace NorveNor.SharePoint.Applications.Tests
         {
             Run<RecursiveSiteDeletion>(form =>
             {
+                Click(form, "loadSite");
                 Load(form, "http://localhost");
 
                 TreeNode home = Tree(form).Nodes.Cast<TreeNode>().Single();
@@ -86,11 +87,13 @@ namespace NorveNor.SharePoint.Applications.Tests
         }
 
         [Fact]
-        public void OnlySubSitesKeepsTheSelectedSiteAndCancelKeepsAll()
+        public void OnlySubSitesKeepsTheSelectedSiteAndCancelOrNoSelectionKeepsAll()
         {
             Run<RecursiveSiteDeletion>(form =>
             {
                 Load(form, "http://localhost");
+                Click(form, "DeleteSites");
+                Assert.False(Get<BackgroundWorker>(form, "deleteSitesBackground").IsBusy);
                 Answer = DialogResult.Cancel;
                 Tree(form).SelectedNode = Tree(form).Nodes[0].Nodes[0];
                 Click(form, "DeleteSites");
