@@ -18,6 +18,11 @@ namespace NorveNor.SharePoint.Applications
         string _templateType = "";
         public SPWeb web;
         SPListTemplate _listTemplate;
+        bool _allowDeletion;
+        bool _onQuickLaunch;
+        bool _enableAttachments;
+        bool _enableModeration;
+        bool _enableVersioning;
 
         #endregion
 
@@ -80,18 +85,29 @@ namespace NorveNor.SharePoint.Applications
         {
             this.web = web;
             _listTemplate = listTemplate;
+            _allowDeletion = allowDeletion;
+            _onQuickLaunch = onQuickLaunch;
+            _enableAttachments = enableAttachments;
+            _enableModeration = enableModeration;
+            _enableVersioning = enableVersioning;
         }
 
         public NewListDefinition(SPWeb web, string templateType, bool allowDeletion, bool onQuickLaunch, bool enableAttachments, bool enableModeration, bool enableVersioning)
         {
             this.web = web;
             _templateType = templateType;
+            _allowDeletion = allowDeletion;
+            _onQuickLaunch = onQuickLaunch;
+            _enableAttachments = enableAttachments;
+            _enableModeration = enableModeration;
+            _enableVersioning = enableVersioning;
         }
         #endregion
 
         /// <summary>
         /// A template object takes precedence over a type name. With neither, the TemplateType
         /// getter throws before anything is added. Name and Description default to empty strings.
+        /// The list then gets the five settings given to the constructor.
         /// </summary>
         public Guid CreateList()
         {
@@ -106,6 +122,13 @@ namespace NorveNor.SharePoint.Applications
                         listGuid = web.Lists.Add(Name, Description, TemplateType);
 
                     }
+                    SPList list = web.Lists[listGuid];
+                    list.AllowDeletion = _allowDeletion;
+                    list.OnQuickLaunch = _onQuickLaunch;
+                    list.EnableAttachments = _enableAttachments;
+                    list.EnableModeration = _enableModeration;
+                    list.EnableVersioning = _enableVersioning;
+                    list.Update();
                     return listGuid;
         }
 

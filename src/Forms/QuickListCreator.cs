@@ -7,6 +7,8 @@ namespace NorveNor.SharePoint.Applications.Forms
 {
     public partial class QuickListCreator : Form
     {
+        private int _sitesFailed;
+
         public QuickListCreator()
         {
             InitializeComponent();
@@ -122,6 +124,7 @@ namespace NorveNor.SharePoint.Applications.Forms
         {
             this.Cursor = Cursors.WaitCursor;
             logText.Text = "";
+            _sitesFailed = 0;
 
             SetStatus("Creating Lists");
 
@@ -153,7 +156,7 @@ namespace NorveNor.SharePoint.Applications.Forms
                     site.RootWeb.Dispose();
                 } // using site
 
-                SetStatus("Lists Created.");
+                SetStatus(_sitesFailed == 0 ? "Lists Created." : "Could not add the list to " + _sitesFailed + " site(s).");
             }
             catch (Exception ex)
             {
@@ -165,7 +168,7 @@ namespace NorveNor.SharePoint.Applications.Forms
 
         /// <summary>
         /// Creates the list on one web, then on its sub webs when Recursive is checked. Failures
-        /// are reported in the status line and not rethrown, so one site does not stop the rest.
+        /// are reported in the status line and counted, not rethrown, so one site does not stop the rest.
         /// The web passed in is always disposed on exit.
         /// </summary>
         private void AddListToSite(SPWeb web)
@@ -207,6 +210,7 @@ namespace NorveNor.SharePoint.Applications.Forms
             }
             catch (Exception ex)
             {
+                _sitesFailed += 1;
                 SetStatus("Could not add the list to the site : " + ex.Message);
             }
             finally

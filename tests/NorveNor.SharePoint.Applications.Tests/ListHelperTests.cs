@@ -14,15 +14,21 @@ namespace NorveNor.SharePoint.Applications.Tests
         }
 
         [Fact]
-        public void CreateListAddsAListFromATemplateObjectOrFromAListTypeName()
+        public void CreateListAddsAListWithItsSettingsFromATemplateObjectOrFromAListTypeName()
         {
             SPWeb web = OpenWeb("http://localhost/sales");
             new NewListDefinition(web, web.ListTemplates["Tasks"], true, false, true, false, false) { Name = "Chores" }.CreateList();
-            new NewListDefinition(web, "Links", true, false, true, false, false) { Name = "Bookmarks", Description = "Useful" }.CreateList();
+            new NewListDefinition(web, "Links", false, true, false, true, true) { Name = "Bookmarks", Description = "Useful" }.CreateList();
 
             Assert.Equal("107", (string)List("http://localhost/sales", "Chores").Attribute("ServerTemplate"));
             Assert.Equal("103", (string)List("http://localhost/sales", "Bookmarks").Attribute("ServerTemplate"));
             Assert.Equal("Useful", (string)List("http://localhost/sales", "Bookmarks").Attribute("Description"));
+            foreach (XElement list in new[] { List("http://localhost/sales", "Chores"), List("http://localhost/sales", "Bookmarks") })
+            {
+                bool chores = (string)list.Attribute("Title") == "Chores";
+                Assert.Equal(new bool?[] { chores, !chores, chores, !chores, !chores },
+                    new[] { "AllowDeletion", "OnQuickLaunch", "EnableAttachments", "EnableModeration", "EnableVersioning" }.Select(a => (bool?)list.Attribute(a)));
+            }
             Exception none = Assert.Throws<Exception>(() => new NewListDefinition(web, "", true, false, true, false, false) { Name = "None" }.CreateList());
             Assert.Equal("List template type was not selected", none.Message);
         }

@@ -58,6 +58,7 @@ namespace NorveNor.SharePoint.Applications.Tests
                 Get<CheckBox>(form, "recursiveCreate").Checked = true;
                 Get<CheckBox>(form, "enableModeration").Checked = true;
                 Create(form, "http://localhost/sales", "Team Tasks");
+                Assert.Equal("Lists Created.", Get<ToolStripStatusLabel>(form, "toolStripStatusLabel1").Text);
             });
 
             foreach (string web in new[] { "http://localhost/sales", "http://localhost/sales/east", "http://localhost/sales/west" })
@@ -85,6 +86,7 @@ namespace NorveNor.SharePoint.Applications.Tests
                 Create(form, "http://localhost", "Reports");
 
                 Assert.Contains("Could not add the list to the site : The list template 'Document Library' does not exist", Get<TextBox>(form, "logText").Text);
+                Assert.Equal("Could not add the list to 1 site(s).", Get<ToolStripStatusLabel>(form, "toolStripStatusLabel1").Text);
             });
 
             Assert.Equal("101", (string)List("http://localhost/blog", "Reports").Attribute("ServerTemplate"));
