@@ -284,10 +284,12 @@ namespace NorveNor.SharePoint.Applications.Forms
                 }
                 catch (System.IO.IOException ex)
                 {
+                    SetNotBusy();
                     MessageBox.Show(this, "Could not download the file: " + ex.Message, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 catch (Exception ex)
                 {
+                    SetNotBusy();
                     MessageBox.Show(this, "Could not download the file: " + ex.Message, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
