@@ -93,14 +93,9 @@ namespace NorveNor.SharePoint.Applications
         }
 
         public NewListDefinition(SPWeb web, string templateType, bool allowDeletion, bool onQuickLaunch, bool enableAttachments, bool enableModeration, bool enableVersioning)
+            : this(web, (SPListTemplate)null, allowDeletion, onQuickLaunch, enableAttachments, enableModeration, enableVersioning)
         {
-            this.web = web;
             _templateType = templateType;
-            _allowDeletion = allowDeletion;
-            _onQuickLaunch = onQuickLaunch;
-            _enableAttachments = enableAttachments;
-            _enableModeration = enableModeration;
-            _enableVersioning = enableVersioning;
         }
         #endregion
 
