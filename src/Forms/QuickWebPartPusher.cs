@@ -181,7 +181,7 @@ namespace NorveNor.SharePoint.Applications.Forms
                                 {
                                     string err;
                                     SPLimitedWebPartManager webPartManager = page.GetLimitedWebPartManager(System.Web.UI.WebControls.WebParts.PersonalizationScope.Shared);
-                                    System.Xml.XmlReader xr = NorveNor.SharePoint.Applications.Forms.QuickWebPartPusher.GetWebPartDef(this.webpartDefPath.Text);
+                                    System.Xml.XmlReader xr = GetWebPartDef(this.webpartDefPath.Text);
 
                                     System.Web.UI.WebControls.WebParts.WebPart newPart = webPartManager.ImportWebPart(xr, out err);
                                     xr.Close();
@@ -320,8 +320,8 @@ namespace NorveNor.SharePoint.Applications.Forms
                             if (this.webpartZone.Text.Length > 0)
                             {
                                 this.webpartZone.ForeColor = Color.Black;
-                                int num;
-                                if ((this.zoneIndex.Text.Length > 0) && int.TryParse(this.zoneIndex.Text, out num))
+                                int index;
+                                if ((this.zoneIndex.Text.Length > 0) && int.TryParse(this.zoneIndex.Text, out index))
                                 {
                                     this.zoneIndex.ForeColor = Color.Black;
                                     // Start stays off while a run is under way and until a chrome type is chosen.
