@@ -57,8 +57,7 @@ namespace NorveNor.SharePoint.Applications
                 {
                     // The stored name must match an SPListTemplateType member exactly; any other
                     // text makes Enum.Parse throw.
-                    SPListTemplateType sp = (SPListTemplateType)Enum.Parse(typeof(SPListTemplateType), _templateType);
-                    return sp;
+                    return (SPListTemplateType)Enum.Parse(typeof(SPListTemplateType), _templateType);
                 }
                 else throw new Exception("List template type was not selected");
             }
@@ -69,12 +68,7 @@ namespace NorveNor.SharePoint.Applications
         /// </summary>
         public SPListTemplate ListTemplate
         {
-            get
-            {
-                if (_listTemplate != null)
-                    return _listTemplate;
-                else return null;
-            }
+            get { return _listTemplate; }
         }
 
         #endregion
