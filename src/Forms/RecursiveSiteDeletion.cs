@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using Microsoft.SharePoint;
 using Microsoft.SharePoint.Administration;
-using System.Threading;
 
 namespace NorveNor.SharePoint.Applications.Forms
 {
@@ -65,7 +64,6 @@ namespace NorveNor.SharePoint.Applications.Forms
 
         private double siteDeleteAvgTime;
         private int sitesDeleted;
-        private Thread siteTreeAdding;
 
         private void expandCollapseAll_CheckedChanged(object sender, EventArgs e)
         {
